@@ -384,12 +384,13 @@ namespace Installer
 						{
 							this.Enabled = false;
 							// TopMost is dropped so the indicator tool windows can come to the
-							// front. Update() paints the "close all windows" label before the UI
-							// thread blocks in WaitForExit.
+							// front. DoEvents() paints the "close all windows" label, a child window
+							// whose paint Update() of the form leaves pending, before the UI thread
+							// blocks in WaitForExit; the disabled form takes no clicks meanwhile.
 							this.TopMost = false;
 							this.labelCloseAllIndicatorOrganizationCenterWindows.Visible = true;
 							this.labelCloseAllIndicatorOrganizationCenterWindows.Location = new Point(0, 0);
-							this.Update();
+							Application.DoEvents();
 							try
 							{
 								var indicatorOrganizationCenterProcesses = new List<Process>();
