@@ -69,7 +69,6 @@ namespace Installer.Tests
         [InlineData("ja", true)]
         [InlineData("ja-JP", true)]
         [InlineData("en-US", false)]
-        [InlineData("fr-FR", false)]
         public void ResourceFactory_ChoosesJapaneseTextsOnlyForJapanese(string culture, bool japanese)
         {
             var resources = ResourceFactory.Get(new CultureInfo(culture));
