@@ -275,12 +275,12 @@ namespace Installer
 
 			public override bool Equals(object obj)
 			{
-				return base.Equals(obj as MT4InstallationListItem);
+				return this.Equals(obj as MT4InstallationListItem);
 			}
 
 			public override int GetHashCode()
 			{
-				return MT4Directory.GetHashCode();
+				return StringComparer.OrdinalIgnoreCase.GetHashCode(MT4Directory);
 			}
 
 			public string MT4Directory { get; }
