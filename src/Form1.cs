@@ -322,7 +322,7 @@ namespace Installer
 					}
 
 					// インストールを開始
-					InstallerEngine.Install(this.installPackagePath, selectedMt4Directories, this.iiw, out var suggestedNextSoftwareName, out var suggestedNextSoftwarePath);
+					InstallerEngine.Install(this.installPackagePath, selectedMt4Directories, this.iiw, out var licenseFilePath, out var suggestedNextSoftwarePath);
 
 					// 失敗したファイルがあるかどうかを確認
 					if (!this.iiw.Verify())
@@ -431,17 +431,17 @@ namespace Installer
 						}
 					}
 
-					// When there is no suggestion the name is null, and string.Format inserts an
-					// empty string for it.
-					var message = string.Format(Program.Resources.InstallationSuccessful, suggestedNextSoftwareName);
+					// When the package has no licence file the path is null, and string.Format
+					// inserts an empty string for it.
+					var message = string.Format(Program.Resources.InstallationSuccessful, licenseFilePath);
 					using (new CenterWinDialog(this))
 					{
 						MessageBox.Show(this, message, Program.Resources.AppTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
 					}
 
-					if (!string.IsNullOrEmpty(suggestedNextSoftwareName))
+					if (!string.IsNullOrEmpty(licenseFilePath))
 					{
-						using (Process.Start("explorer.exe", $"/select,\"{suggestedNextSoftwareName}\""))
+						using (Process.Start("explorer.exe", $"/select,\"{licenseFilePath}\""))
 						{
 						}
 					}

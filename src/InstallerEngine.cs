@@ -12,14 +12,13 @@ namespace Installer
     {
         /// <summary>
         /// Writes every file of the package into each directory, overwriting what is there, and
-        /// records the uninstall entry. suggestedNextSoftwareName is the installed licence terms
-        /// file of the first directory and suggestedNextSoftwarePath the installer suggested next,
-        /// written to a temporary folder; each is null when the package has none. Any failure
-        /// throws.
+        /// records the uninstall entry. licenseFilePath is the installed licence terms file of the
+        /// first directory and suggestedNextSoftwarePath the installer suggested next, written to a
+        /// temporary folder; each is null when the package has none. Any failure throws.
         /// </summary>
-        public static void Install(string packagePath, string[] mt4Directories, InstallationInfoWriter iiw, out string suggestedNextSoftwareName, out string suggestedNextSoftwarePath)
+        public static void Install(string packagePath, string[] mt4Directories, InstallationInfoWriter iiw, out string licenseFilePath, out string suggestedNextSoftwarePath)
         {
-            suggestedNextSoftwareName = null;
+            licenseFilePath = null;
             suggestedNextSoftwarePath = null;
 
             using (var archive = InstallPackage.OpenArchive(packagePath))
@@ -45,7 +44,7 @@ namespace Installer
                 }
 
                 if (!string.IsNullOrEmpty(package.LicenseEntryName))
-                    suggestedNextSoftwareName = GetInstalledPath(mt4Directories[0], package.LicenseEntryName);
+                    licenseFilePath = GetInstalledPath(mt4Directories[0], package.LicenseEntryName);
 
                 if (!string.IsNullOrEmpty(package.UninstallerEntryName))
                     iiw.UninstallerCommandLine = "\"" + GetInstalledPath(mt4Directories[0], package.UninstallerEntryName) + "\"";
