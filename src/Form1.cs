@@ -203,15 +203,15 @@ namespace Installer
 			private MT4InstallationListItem(
 				string mt4Directory,
 				bool isPortableInstallation,
-				bool hasBuggySynchroChartLine,
-				bool hasBuggyHtGrid,
-				bool hasBuggyHtLineSync)
+				bool hasIncompatibleSynchroChartLine,
+				bool hasIncompatibleHtGrid,
+				bool hasIncompatibleHtLineSync)
 			{
 				this.MT4Directory = mt4Directory;
 				this.IsPortableInstallation = isPortableInstallation;
-				this.HasIncompatibleSynchroChartLine = hasBuggySynchroChartLine;
-				this.HasIncompatibleHtGrid = hasBuggyHtGrid;
-				this.HasIncompatibleHtLineSync = hasBuggyHtLineSync;
+				this.HasIncompatibleSynchroChartLine = hasIncompatibleSynchroChartLine;
+				this.HasIncompatibleHtGrid = hasIncompatibleHtGrid;
+				this.HasIncompatibleHtLineSync = hasIncompatibleHtLineSync;
 			}
 
 			public static MT4InstallationListItem FromMT4Installation(MT4Installation installation)
