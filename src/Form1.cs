@@ -394,9 +394,9 @@ namespace Installer
 							try
 							{
 								var indicatorOrganizationCenterProcesses = new List<Process>();
-								foreach (var mt4Directory in selectedMt4Items)
+								foreach (var selectedMt4Item in selectedMt4Items)
 								{
-									var indicatorOrganizationCenter = Path.Combine(mt4Directory.MT4Directory, "MQL4", "Indicators", "CR1-IOC-mt4-ja.exe");
+									var indicatorOrganizationCenter = Path.Combine(selectedMt4Item.MT4Directory, "MQL4", "Indicators", "CR1-IOC-mt4-ja.exe");
 									// A tool that fails to start, for example because the exe is
 									// absent from that MT4, is skipped. The other installations
 									// still get theirs.
@@ -447,7 +447,7 @@ namespace Installer
 					}
 					else
 					{
-						// Index 0 exists because an empty selection already returned at 281.
+						// Index 0 exists because an empty selection already returned above.
 						using (Process.Start("explorer.exe", selectedMt4Directories[0]))
 						{
 						}
