@@ -332,8 +332,7 @@ namespace Installer
 						var missingFilenames = this.iiw.FailedFiles.Select(f => f.FileName).Distinct().OrderBy(f => f).ToArray();
 						using (new CenterWinDialog(this))
 						{
-							var resources = Program.Resources;
-							MessageBox.Show($"{resources.SomeFilesAreMissingPerhapsRemovedBySecuritySoftware}{Environment.NewLine}{Environment.NewLine} - {string.Join($"{Environment.NewLine} - ", missingFilenames)}", Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+							MessageBox.Show($"{Program.Resources.SomeFilesAreMissingPerhapsRemovedBySecuritySoftware}{Environment.NewLine}{Environment.NewLine} - {string.Join($"{Environment.NewLine} - ", missingFilenames)}", Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 							// After reporting missing files the form closes. The outer finally
 							// still runs its refresh first.
 							this.Close();
@@ -478,8 +477,7 @@ namespace Installer
 			{
 				if (dlg.ShowDialog() == DialogResult.OK)
 				{
-					var exeFile = dlg.FileName;
-					var m = MT4Finder.RunForPortable(this.indicatorFileName, Path.GetDirectoryName(exeFile));
+					var m = MT4Finder.RunForPortable(this.indicatorFileName, Path.GetDirectoryName(dlg.FileName));
 					if (m == null)
 					{
 						using (new CenterWinDialog(this))
@@ -619,8 +617,7 @@ namespace Installer
 			{
 				using (new CenterWinDialog(this))
 				{
-					var resources = Program.Resources;
-					MessageBox.Show(this, resources.ManualFileNotFound, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+					MessageBox.Show(this, Program.Resources.ManualFileNotFound, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				}
 
 				// Both help buttons share this handler, so both are disabled once the manual fails
@@ -658,8 +655,7 @@ namespace Installer
 			{
 				using (new CenterWinDialog(this))
 				{
-					var resources = Program.Resources;
-					MessageBox.Show(this, resources.ManualFileNotFound, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+					MessageBox.Show(this, Program.Resources.ManualFileNotFound, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				}
 
 				this.buttonHistory.Enabled = false;

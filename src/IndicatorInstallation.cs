@@ -71,8 +71,7 @@ namespace Installer
                     // trimmed below.
                     var rawVersionText = reader.ReadBytes(64);
 
-                    var result = Encoding.Unicode.GetString(rawVersionText).Trim('\0');
-                    return result;
+                    return Encoding.Unicode.GetString(rawVersionText).Trim('\0');
                 }
             }
             catch (Exception)
