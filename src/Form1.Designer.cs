@@ -130,8 +130,8 @@ namespace Installer
 			// 
 			resources.ApplyResources(this.labelIsMT4RunningMessage, "labelIsMT4RunningMessage");
 			this.labelIsMT4RunningMessage.Name = "labelIsMT4RunningMessage";
-			this.labelIsMT4RunningMessage.Click += new System.EventHandler(this.label2_MouseClick);
-			this.labelIsMT4RunningMessage.DoubleClick += new System.EventHandler(this.label2_MouseClick);
+			this.labelIsMT4RunningMessage.Click += new System.EventHandler(this.labelIsMT4RunningMessage_Click);
+			this.labelIsMT4RunningMessage.DoubleClick += new System.EventHandler(this.labelIsMT4RunningMessage_Click);
 			// 
 			// buttonManuallyAddAnotherInstallation
 			// 

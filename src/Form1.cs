@@ -149,8 +149,8 @@ namespace Installer
 			this.label1.Font = resources.Form1_label1_Font;
 
 			// テキスト  MT4が起動中で、...ボタンで無視出来ます。
-			this.labelIsMT4RunningMessage.Text = resources.Form1_label2_Text;
-			this.labelIsMT4RunningMessage.Font = resources.Form1_label2_Font;
+			this.labelIsMT4RunningMessage.Text = resources.Form1_labelIsMT4RunningMessage_Text;
+			this.labelIsMT4RunningMessage.Font = resources.Form1_labelIsMT4RunningMessage_Font;
 
 			// テキスト 「どのような方法でインストールしますか」
 			this.labelInstallMethodTitle.Text = resources.Form1_InitialPageTitleHowDoYouWantToInstall;
@@ -507,7 +507,7 @@ namespace Installer
 			}
 		}
 
-		private void label2_MouseClick(object sender, EventArgs e)
+		private void labelIsMT4RunningMessage_Click(object sender, EventArgs e)
 		{
 			// The "> 0" guard stops the count at zero. The button is therefore revealed exactly
 			// once and never decremented past zero on further clicks.

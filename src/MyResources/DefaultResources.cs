@@ -32,7 +32,7 @@ namespace Installer.MyResources
 
         public virtual string Form1_label1_Text => "CR1 installation status";
 
-        public virtual string Form1_label2_Text => "MT4 or the Trade Panel is running.\r\nPlease close every MT4 and start the installer again.\r\n\r\nIf this message appears although every MT4 is closed, restart Windows and start the installer again.";
+        public virtual string Form1_labelIsMT4RunningMessage_Text => "MT4 or the Trade Panel is running.\r\nPlease close every MT4 and start the installer again.\r\n\r\nIf this message appears although every MT4 is closed, restart Windows and start the installer again.";
 
         public virtual string Form1_buttonManuallyAddAnotherInstallation_Text => "&Add another MT4 manually...";
 
@@ -105,7 +105,7 @@ namespace Installer.MyResources
         public virtual Font Form1_buttonInstall_Font => new Font("Segoe UI", 10, FontStyle.Bold);
         public virtual Font Form1_listview1_Font => new Font("Segoe UI", 9);
         public virtual Font Form1_label1_Font => new Font("Segoe UI", 9, FontStyle.Bold);
-        public virtual Font Form1_label2_Font => new Font("Segoe UI", 12, FontStyle.Bold);
+        public virtual Font Form1_labelIsMT4RunningMessage_Font => new Font("Segoe UI", 12, FontStyle.Bold);
         public virtual Font Form1_buttonManuallyAddAnotherInstallation_Font => new Font("Segoe UI", 9);
         public virtual Font Form1_labelInstallMethodTitle_Font => new Font("Segoe UI", 16, FontStyle.Bold);
         public virtual Font Form1_InitialPageInstallationButtons_Font => new Font("Segoe UI", 16, FontStyle.Bold);

@@ -32,7 +32,7 @@ namespace Installer.MyResources
         string Form1_columnHeader1_Text { get; }
         string Form1_columnHeader4_Text { get; }
         string Form1_label1_Text { get; }
-        string Form1_label2_Text { get; }
+        string Form1_labelIsMT4RunningMessage_Text { get; }
         string Form1_buttonManuallyAddAnotherInstallation_Text { get; }
         string Form1_buttonIgnoreMt4Running_Text { get; }
         /// <summary>
@@ -71,7 +71,7 @@ namespace Installer.MyResources
         Font Form1_buttonInstall_Font { get; }
         Font Form1_listview1_Font { get; }
         Font Form1_label1_Font { get; }
-        Font Form1_label2_Font { get; }
+        Font Form1_labelIsMT4RunningMessage_Font { get; }
         Font Form1_buttonManuallyAddAnotherInstallation_Font { get; }
         Font Form1_labelInstallMethodTitle_Font { get; }
         Font Form1_InitialPageInstallationButtons_Font { get; }

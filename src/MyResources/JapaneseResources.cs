@@ -35,7 +35,7 @@ namespace Installer.MyResources
 
         public override string Form1_label1_Text => "CR1 インストール状況";
 
-        public override string Form1_label2_Text => "MT4またはトレード・パネルが動作しています。\r\nすべてのMT4を終了してからもう一度インストーラを起動してください。\r\n\r\nすべてのMT4を終了しているにも関わらずこのメッセージが表示される場合は、Windowsを再起動してからもう一度インストーラーを起動してください。";
+        public override string Form1_labelIsMT4RunningMessage_Text => "MT4またはトレード・パネルが動作しています。\r\nすべてのMT4を終了してからもう一度インストーラを起動してください。\r\n\r\nすべてのMT4を終了しているにも関わらずこのメッセージが表示される場合は、Windowsを再起動してからもう一度インストーラーを起動してください。";
 
         public override string Form1_buttonManuallyAddAnotherInstallation_Text => "他のMT4を手動で追加する...(&A)";
 
@@ -110,7 +110,7 @@ namespace Installer.MyResources
         public override Font Form1_buttonInstall_Font => new Font("Meiryo UI", 10, FontStyle.Bold);
         public override Font Form1_listview1_Font => new Font("Meiryo UI", 9);
         public override Font Form1_label1_Font => new Font("Meiryo UI", 9, FontStyle.Bold);
-        public override Font Form1_label2_Font => new Font("Meiryo UI", 12, FontStyle.Bold);
+        public override Font Form1_labelIsMT4RunningMessage_Font => new Font("Meiryo UI", 12, FontStyle.Bold);
         public override Font Form1_buttonManuallyAddAnotherInstallation_Font => new Font("Meiryo UI", 9);
         public override Font Form1_labelInstallMethodTitle_Font => new Font("Meiryo UI", 16, FontStyle.Bold);
         public override Font Form1_InitialPageInstallationButtons_Font => new Font("Meiryo UI", 16, FontStyle.Bold);
